@@ -1,0 +1,31 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows as many trophies as the stars saved under "leave6"; none without a key.
+/// </summary>
+public class leave6 : MonoBehaviour {
+	public GameObject[] jiangbei;
+	
+	// Use this for initialization
+	void Start () 
+	{
+		for(int i=0;i<jiangbei.Length;i++)
+		{
+			jiangbei[i].SetActive(false);
+		}
+		if(PlayerPrefs.HasKey("leave6"))
+		{
+			
+			for(int i=0;i<PlayerPrefs.GetInt("leave6");i++)
+			{
+				jiangbei[i].SetActive(true);
+			}
+		}
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		
+	}
+}
