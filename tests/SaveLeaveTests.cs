@@ -1,17 +1,7 @@
-using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
-// The engine's state is static, so the tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-public class SaveLeaveTests {
-	public SaveLeaveTests() {
-		Environment.SetEnvironmentVariable("GLIDER_PREFS", Path.Combine(Path.GetTempPath(), "glider-test-" + Guid.NewGuid() + ".txt"));
-		MyTool.initDate();
-	}
-
+public class SaveLeaveTests : GameTest {
 	static void Clear(int level, int trophies) {
 		MyTool.chooseLeave = level;
 		MyTool.jiangbei = trophies;
