@@ -189,9 +189,10 @@ public static class Host {
 	}
 
 	// A straight glide (no tilt) moves 10 forward for every 4.5 down.
-	static GameObject Pickup(string name, float radius, float endHeight, float along) {
+	static GameObject Pickup<T>(float radius, float endHeight, float along) where T : Component {
 		float y = Top - (Top - endHeight) * along;
-		GameObject o = Obj(name, null, 0, y, (Top - y) * 10 / 4.5f);
+		GameObject o = Obj(typeof(T).Name, null, 0, y, (Top - y) * 10 / 4.5f);
+		o.AddComponent<T>();
 		Collider c = o.AddComponent<Collider>();
 		c.radius = radius;
 		c.isTrigger = true;
@@ -209,8 +210,8 @@ public static class Host {
 		body b = glider.AddComponent<body>();
 		b.hero = glider;
 		b.manmodel = model.transform;
-		b.huan = Pickup("huan", 2, 0, 0);
-		b.xinxin = Pickup("xinxin", 1, 0, 0);
+		b.huan = Pickup<huan>(2, 0, 0);
+		b.xinxin = Pickup<xinxin>(1, 0, 0);
 
 		GameObject hud = Obj("Shuju");
 		GameObject pause = Obj("M_pause", null, -52.92568f, -274.9168f, -8.135439f);
@@ -233,8 +234,8 @@ public static class Host {
 			float end = MyTool.ahight[i] / 10f;
 			GameObject[] rings = new GameObject[n];
 			for (int k = 0; k < n; k++)
-				rings[k] = Pickup("huan", 2, end, (k + 1f) / (n + 1));
-			GameObject[] stars = { Pickup("xinxin", 1, end, 1.5f / (n + 1)), Pickup("xinxin", 1, end, 2.5f / (n + 1)) };
+				rings[k] = Pickup<huan>(2, end, (k + 1f) / (n + 1));
+			GameObject[] stars = { Pickup<xinxin>(1, end, 1.5f / (n + 1)), Pickup<xinxin>(1, end, 2.5f / (n + 1)) };
 			typeof(canves).GetField("huan" + (i + 1)).SetValue(c, rings);
 			typeof(canves).GetField("xinxin" + (i + 1)).SetValue(c, stars);
 		}
