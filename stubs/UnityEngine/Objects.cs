@@ -70,7 +70,7 @@ namespace UnityEngine {
 		public Transform transform { get; private set; }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public bool activeSelf { get { return active; } }
-		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+		internal bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
 		public void SetActive(bool value) {
 			active = value;
@@ -209,7 +209,7 @@ namespace UnityEngine {
 	// There is no animation controller asset: the host sets the state, and the bools are kept.
 	public class Animator : Component {
 		public string state = "";
-		public readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) {
 			return new AnimatorStateInfo(state);
