@@ -214,9 +214,10 @@ public static class Host {
 		b.xinxin = Pickup<xinxin>(1, 0, 0);
 
 		GameObject hud = Obj("Shuju");
-		GameObject pause = Obj("M_pause", null, -52.92568f, -274.9168f, -8.135439f);
-		GameObject won = Obj("M_game completed", null, -52.92568f, -274.9168f, -8.135439f);
-		GameObject lost = Obj("M_gamover", null, -52.92568f, -274.9168f, -8.135439f);
+		// The panels wait where MyTool.setHotIn puts them.
+		GameObject pause = Obj("M_pause"), won = Obj("M_game completed"), lost = Obj("M_gamover");
+		foreach (GameObject panel in new[] { pause, won, lost })
+			panel.transform.position = new Vector3(-52.92568f, -274.9168f, -8.135439f);
 		Obj("sunse_t", won).transform.localScale = Vector3.zero;
 		Obj("lost", lost).transform.localScale = Vector3.zero;
 		canves c = Obj("buttonTarget").AddComponent<canves>();

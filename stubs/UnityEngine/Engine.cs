@@ -84,7 +84,6 @@ namespace UnityEngine {
 		}
 
 		public static void Frame(float step) {
-			Time.unscaledDeltaTime = step;
 			Time.deltaTime = step * Time.timeScale;
 			Time.time += Time.deltaTime;
 			List<MonoBehaviour> scripts = new List<MonoBehaviour>();
@@ -134,12 +133,13 @@ namespace UnityEngine {
 		}
 
 		static void Physics() {
-			foreach (GameObject o in Active()) {
+			IEnumerable<GameObject> active = Active();
+			foreach (GameObject o in active) {
 				Rigidbody body = o.rigidbody;
 				if (body != null)
 					o.transform.position += body.velocity * Time.deltaTime;
 			}
-			List<Collider> colliders = Active().Select(o => o.GetComponent<Collider>()).Where(c => c != null).ToList();
+			List<Collider> colliders = active.Select(o => o.GetComponent<Collider>()).Where(c => c != null).ToList();
 			HashSet<Tuple<Collider, Collider>> now = new HashSet<Tuple<Collider, Collider>>();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++) {
@@ -153,30 +153,32 @@ namespace UnityEngine {
 					if (touching.Contains(pair))
 						continue;
 					if (a.isTrigger || b.isTrigger) {
-						Send(a, "OnTriggerEnter", b);
-						Send(b, "OnTriggerEnter", a);
+						Send(a.gameObject, "OnTriggerEnter", b);
+						Send(b.gameObject, "OnTriggerEnter", a);
 					} else {
 						Collision hit = new Collision();
-						Send(a, "OnCollisionEnter", hit);
-						Send(b, "OnCollisionEnter", hit);
+						Send(a.gameObject, "OnCollisionEnter", hit);
+						Send(b.gameObject, "OnCollisionEnter", hit);
 					}
 				}
 			touching = now;
 		}
 
-		static void Send(Collider to, string method, object argument) {
-			foreach (Component c in to.gameObject.components.ToArray())
+		// To each script of the object.
+		internal static void Send(GameObject to, string method, params object[] args) {
+			foreach (Component c in to.components.ToArray())
 				if (c is MonoBehaviour)
-					Call(c, method, argument);
+					Call(c, method, args);
 		}
 
 		// Public or not, as the engine finds them. An exception is logged and the loop goes on.
-		internal static void Call(Component script, string method, params object[] args) {
+		static void Call(Component script, string method, params object[] args) {
 			Type type = script.GetType();
+			string key = type.FullName + "." + method;
 			MethodInfo info;
-			if (!methods.TryGetValue(type.FullName + "." + method, out info)) {
+			if (!methods.TryGetValue(key, out info)) {
 				info = type.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-				methods[type.FullName + "." + method] = info;
+				methods[key] = info;
 			}
 			if (info == null || info.GetParameters().Length != args.Length)
 				return;
@@ -191,7 +193,6 @@ namespace UnityEngine {
 	public static class Time {
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
-		internal static float unscaledDeltaTime;
 		public static float timeScale = 1;
 	}
 
@@ -227,8 +228,9 @@ namespace UnityEngine {
 
 		static Dictionary<string, int> Values {
 			get {
-				if (FilePath != loadedFrom) {
-					loadedFrom = FilePath;
+				string path = FilePath;
+				if (path != loadedFrom) {
+					loadedFrom = path;
 					values = new Dictionary<string, int>();
 					if (File.Exists(loadedFrom))
 						foreach (string line in File.ReadAllLines(loadedFrom)) {

@@ -103,9 +103,7 @@ namespace UnityEngine {
 		}
 
 		public void SendMessage(string methodName) {
-			foreach (Component c in components.ToArray())
-				if (c is MonoBehaviour)
-					Engine.Call(c, methodName);
+			Engine.Send(this, methodName);
 		}
 	}
 
