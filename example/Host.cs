@@ -98,6 +98,11 @@ public static class Host {
 		StringBuilder s = new StringBuilder("scene " + Engine.scene + ", time " + Number(Time.time) + ", timeScale " + Number(Time.timeScale));
 		foreach (GameObject o in Engine.Active()) {
 			s.Append("\n  " + o.name + " " + o.transform.position);
+			string rotation = o.transform.rotation.eulerAngles.ToString(), scale = o.transform.localScale.ToString();
+			if (rotation != Vector3.zero.ToString())
+				s.Append(" rotation " + rotation);
+			if (scale != new Vector3(1, 1, 1).ToString())
+				s.Append(" scale " + scale);
 			EasyFontTextMesh text = o.GetComponent<EasyFontTextMesh>();
 			tk2dTextMesh text2 = o.GetComponent<tk2dTextMesh>();
 			tk2dUIProgressBar bar = o.GetComponent<tk2dUIProgressBar>();

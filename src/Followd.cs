@@ -12,11 +12,12 @@ public class Followd : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Chases the target point only while Game_star is 0; at other states the camera stays put.
+	/// Chases the target point only while Game_star is -1, the running level; at other states the
+	/// camera stays put.
 	/// </summary>
 	void FixedUpdate ()
 	{
-		if (MyTool.Game_star == 0) {	
+		if (MyTool.Game_star == -1) {	
 						// With factor 500 times deltaTime the lerp clamps to 1 at normal step
 						// sizes, so the camera effectively snaps to obj.
 						transform.position = Vector3.Lerp (transform.position, obj.position, Time.deltaTime * 500);

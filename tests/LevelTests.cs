@@ -74,6 +74,40 @@ public class LevelTests : GameTest {
 	}
 
 	[Fact]
+	public void TheFollowCameraKeepsCloseBehindTheGlider() {
+		Launch();
+		Step(60);
+		Vector3 camera = GameObject.Find("Camera1").transform.position;
+		Assert.InRange((camera - GameObject.Find("camPoint").transform.position).magnitude, 0, 1);
+		Assert.InRange((camera - new Vector3(0, 263, -10)).magnitude, 10, 100);
+	}
+
+	[Fact]
+	public void TheHeightGaugeTurnsBackAsTheGliderSinks() {
+		Launch();
+		float before = GameObject.Find("hight1").transform.rotation.eulerAngles.z;
+		Step(120);
+		Assert.True(GameObject.Find("hight1").transform.rotation.eulerAngles.z < before);
+	}
+
+	[Fact]
+	public void TheRadarMarksTheFirstRingAtItsOffsetFromTheGlider() {
+		Launch();
+		Vector3 offset = GameObject.Find("huan(Clone)").transform.position - GameObject.Find("glider").transform.position;
+		Vector3 marker = GameObject.Find("Leida").transform.localPosition;
+		Assert.Equal(offset.x / 100, marker.x, 3);
+		Assert.Equal(offset.z / 100, marker.y, 3);
+	}
+
+	[Fact]
+	public void TiltingBackPastTheLimitStallsTheGlider() {
+		Launch();
+		Host.Run("tilt 0 -0.5");
+		Step(60);
+		Assert.True(GameObject.Find("glider").rigidbody.velocity.y < -4.5f);
+	}
+
+	[Fact]
 	public void TheCameraSwitchLeavesExactlyOneCameraOn() {
 		Launch();
 		Press("Switching_buttonDewon");

@@ -37,6 +37,20 @@ public class PickupTests : GameTest {
 		Assert.Equal(0, PlayerPrefs.GetInt("T_leaves"));
 	}
 
+	[Fact]
+	public void TheQAndEKeysDropARingAndAStarThatTheGliderCollectsAtOnce() {
+		OpenLevel(0);
+		Launch();
+		Host.Run("key Q");
+		Host.Run("key E");
+		Step(1);
+		Host.Run("keyup Q");
+		Host.Run("keyup E");
+		Assert.Equal(1, MyTool.huannum);
+		Assert.Equal(8, MyTool.score);
+		Assert.Equal(1, MyTool.xinnum);
+	}
+
 	// Level 16 has 15 rings, so a full score is 120: 71 is 59 percent, 72 is 60, and so on.
 	[Fact]
 	public void TrophyBandsFollowTheScoreAtTheirEdges() {
