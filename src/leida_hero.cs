@@ -11,7 +11,7 @@ public class leida_hero : MonoBehaviour {
 	void Update () {
         // LerpAngle clamps t to 1, so at 100 × deltaTime it usually snaps straight to the hero's
         // yaw.
-        float x = Mathf.LerpAngle(transform.rotation.eulerAngles.z, hero.transform.rotation.eulerAngles.y, 100 * Time.deltaTime);
+        float x = Mathf.LerpAngle(-transform.rotation.eulerAngles.z, hero.transform.rotation.eulerAngles.y, 100 * Time.deltaTime);
         transform.rotation = Quaternion.Euler(transform.rotation.eulerAngles.x, transform.rotation.eulerAngles.y, -x);
 	}
 }

@@ -100,6 +100,15 @@ public class LevelTests : GameTest {
 	}
 
 	[Fact]
+	public void TheRadarArrowSettlesOnTheGlidersHeadingAboveAHundredFramesASecond() {
+		Launch();
+		GameObject.Find("glider").transform.rotation = Quaternion.Euler(0, 40, 0);
+		for (int i = 0; i < 100; i++)
+			Engine.Frame(1 / 200f);
+		Assert.Equal(320, GameObject.Find("leida_hero").transform.rotation.eulerAngles.z, 1);
+	}
+
+	[Fact]
 	public void TiltingBackPastTheLimitStallsTheGlider() {
 		Launch();
 		Host.Run("tilt 0 -0.5");
