@@ -48,9 +48,9 @@ public class ALLbutton : MonoBehaviour {
 			AudioController.Stop ("wind");
 			// Pauses only from the running state -1, so a finished or lost run is not turned into
 			// a pause.
-			if(MyTool.Game_star==-1)
+			if(MyTool.Game_star==MyTool.Game_star0)
 			{
-				MyTool.setGame_star(0);
+				MyTool.setGame_star(MyTool.Game_pase);
 			}
 		}
 	}
@@ -58,7 +58,7 @@ public class ALLbutton : MonoBehaviour {
 	void P_Continue()////继续游戏
 	{
 			AudioController.Play("wind");
-			MyTool.setGame_star(-1);
+			MyTool.setGame_star(MyTool.Game_star0);
 	}
 	 
 	 void P_Reset()	//重新开始

@@ -17,7 +17,7 @@ public class Followd : MonoBehaviour
 	/// </summary>
 	void FixedUpdate ()
 	{
-		if (MyTool.Game_star == -1) {	
+		if (MyTool.Game_star == MyTool.Game_star0) {	
 						// With factor 500 times deltaTime the lerp clamps to 1 at normal step
 						// sizes, so the camera effectively snaps to obj.
 						transform.position = Vector3.Lerp (transform.position, obj.position, Time.deltaTime * 500);

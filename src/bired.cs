@@ -33,9 +33,9 @@ public class bired : MonoBehaviour
 			MyTool.attribute [0] = 0;
 			GameObject bt = GameObject.Find ("buttonTarget");
 			bt.GetComponent<canves> ().hudun.SetActive (false);
-		} else if (MyTool.Game_star == -1) {
+		} else if (MyTool.Game_star == MyTool.Game_star0) {
 			Instantiate (Resources.Load ("housead"));
-			MyTool.setGame_star (4);
+			MyTool.setGame_star (MyTool.Game_lost);
 		
 		}
 		// The obstacle is removed on any collision, whether or not it had an effect.

@@ -331,7 +331,7 @@ public class canves : MonoBehaviour {
     /// </summary>
     void run() {
         switch (MyTool.Game_star) {
-            case -1:
+            case MyTool.Game_star0:
                 if (MyTool.hight < MyTool.ahight[MyTool.chooseLeave]) {
                     starCount6.Text = MyTool.huannum.ToString();
                     starCount7.Text = MyTool.xinnum.ToString();
@@ -369,49 +369,49 @@ public class canves : MonoBehaviour {
                     // Under 60 percent ends in state 4, otherwise state 3. Both show the housead
                     // prefab.
                     if (60 > f) {
-                        if (MyTool.Game_star == -1)
+                        if (MyTool.Game_star == MyTool.Game_star0)
                         {
                             Instantiate(Resources.Load("housead"));
-                            MyTool.setGame_star(4);
+                            MyTool.setGame_star(MyTool.Game_lost);
                         }
                     } else {
-                        if (MyTool.Game_star == -1)
+                        if (MyTool.Game_star == MyTool.Game_star0)
                         {
                             Instantiate(Resources.Load("housead"));
-                            MyTool.setGame_star(3);
+                            MyTool.setGame_star(MyTool.Game_suncc);
                         }
                     }
                 }
                 // Death ends the level in state 4 even before the height check fires. The state
                 // test stops a second ad if the height check already ran this frame.
-                if (MyTool.deat && MyTool.Game_star == -1) {
+                if (MyTool.deat && MyTool.Game_star == MyTool.Game_star0) {
                     Instantiate(Resources.Load("housead"));
-                    MyTool.setGame_star(4);
+                    MyTool.setGame_star(MyTool.Game_lost);
                 }
                 break;
-            case 0:
+            case MyTool.Game_pase:
 
                 switch (MyTool.Pgame_pause) {
-                    case -1:
+                    case MyTool.Pgame_pause0:
 
                         break;
-                    case 0:
+                    case MyTool.Pgame_help:
 
                         break;
-                    case 1:
+                    case MyTool.Pgame_set:
 
                         break;
                 }
                 break;
-            case 1:
+            case MyTool.Game_help:
                 break;
-            case 2:
+            case MyTool.Game_about:
                 break;
-            case 3:
+            case MyTool.Game_suncc:
                 break;
-            case 4:
+            case MyTool.Game_lost:
                 break;
-            case 5:
+            case MyTool.Game_Complete:
                 break;
 
         }
@@ -423,8 +423,8 @@ public class canves : MonoBehaviour {
         }
     }
     void initGame() {
-        MyTool.setGame_star(-1);
-        MyTool.setpause(-1);
+        MyTool.setGame_star(MyTool.Game_star0);
+        MyTool.setpause(MyTool.Pgame_pause0);
     }
     /// <summary>
     /// Walks the rings in order. While the hero is above the current ring, the radar targets it.
