@@ -2,7 +2,6 @@ using UnityEngine;
 
 //音乐
 public class Audio : MonoBehaviour {
-    GameObject obj;
     public GameObject audio;
     GameObject music;
     
@@ -14,7 +13,7 @@ public class Audio : MonoBehaviour {
         music = GameObject.FindGameObjectWithTag("audio");
         if (music == null)
         {
-            obj = (GameObject)Instantiate(audio);
+            Instantiate(audio);
         }
     }
     

@@ -4,10 +4,7 @@ using Holoville.HOTween;
 public class body : MonoBehaviour {
 	
 	private Rigidbody man;
-	/// <summary>
-	/// (int)0.5f is 0; Start sets it to 1.
-	/// </summary>
-	private int  speed=(int)0.5f;
+	private int  speed=0;
 	private bool lzhuan = false;
 	private int angle;
 	private int zz;
@@ -189,12 +186,12 @@ public class body : MonoBehaviour {
 
 		//huanshi
 		if (Input.GetKey(KeyCode.Q)&&Time.time>huanime){
-			GameObject huans = (GameObject)Instantiate(huan,hero.transform.position,hero.transform.rotation);//生成游戏对象
+			Instantiate(huan,hero.transform.position,hero.transform.rotation);//生成游戏对象
 			huanime =Time.time +1f;
 		}	
 		//小心
 		if (Input.GetKey(KeyCode.E)&&Time.time>xintime){
-			GameObject xins = (GameObject)Instantiate(xinxin,hero.transform.position,hero.transform.rotation);//生成游戏对象
+			Instantiate(xinxin,hero.transform.position,hero.transform.rotation);//生成游戏对象
 			xintime =Time.time +0.1f;
 		}
 		ha.initanimal (mandir.x);

@@ -114,182 +114,182 @@ public class canves : MonoBehaviour {
                 case 0:
                     for (int i = 0; i < huan1.Length; i++) {
                         allHuan[i] = huan1[i];
-                        GameObject h =(GameObject) Instantiate(huan1[i]);
+                        Instantiate(huan1[i]);
                     }
                     for (int i = 0; i < xinxin1.Length; i++) {
-                        GameObject h = (GameObject)Instantiate(xinxin1[i]);
+                        Instantiate(xinxin1[i]);
                     }
                     break;
 
                 case 1:
                     for (int i = 0; i < huan2.Length; i++) {
                         allHuan[i] = huan2[i];
-                        GameObject h = (GameObject)Instantiate(huan2[i]);
+                        Instantiate(huan2[i]);
                     }
                     for (int i = 0; i < xinxin2.Length; i++) {
-                        GameObject h = (GameObject)Instantiate(xinxin2[i]);
+                        Instantiate(xinxin2[i]);
                     }
                     break;
                 case 2:
                     for (int i = 0; i < huan3.Length; i++) {
                         allHuan[i] = huan3[i];
-                        GameObject h = (GameObject)Instantiate(huan3[i]);
+                        Instantiate(huan3[i]);
                     }
                     for (int i = 0; i < xinxin3.Length; i++) {
-                        GameObject h = (GameObject)Instantiate(xinxin3[i]);
+                        Instantiate(xinxin3[i]);
                     }
                     break;
                 case 3:
                     for (int i = 0; i < huan4.Length; i++) {
                         allHuan[i] = huan4[i];
-                        GameObject h = (GameObject)Instantiate(huan4[i]);
+                        Instantiate(huan4[i]);
                     }
                     for (int i = 0; i < xinxin4.Length; i++) {
-                        GameObject h = (GameObject)Instantiate(xinxin4[i]);
+                        Instantiate(xinxin4[i]);
                     }
                     break;
                 case 4:
                     for (int i = 0; i < huan5.Length; i++) {
                         allHuan[i] = huan5[i];
-                        GameObject h =(GameObject) Instantiate(huan5[i]);
+                        Instantiate(huan5[i]);
                     }
                     for (int i = 0; i < xinxin5.Length; i++) {
-                        GameObject h = (GameObject)Instantiate(xinxin5[i]);
+                        Instantiate(xinxin5[i]);
                     }
                     break;
                 case 5:
                     for (int i = 0; i < huan6.Length; i++) {
                         allHuan[i] = huan6[i];
-                        GameObject h = (GameObject)Instantiate(huan6[i]);
+                        Instantiate(huan6[i]);
                     }
                     for (int i = 0; i < xinxin6.Length; i++) {
-                        GameObject h = (GameObject)Instantiate(xinxin6[i]);
+                        Instantiate(xinxin6[i]);
                     }
                     break;
                 case 6:
                     for (int i = 0; i < huan7.Length; i++) {
                         allHuan[i] = huan7[i];
-                        GameObject h = (GameObject)Instantiate(huan7[i]);
+                        Instantiate(huan7[i]);
                     }
                     for (int i = 0; i < xinxin7.Length; i++) {
-                        GameObject h = (GameObject)Instantiate(xinxin7[i]);
+                        Instantiate(xinxin7[i]);
                     }
                     break;
                 case 7:
                     for (int i = 0; i < huan8.Length; i++) {
                         allHuan[i] = huan8[i];
-                        GameObject h = (GameObject)Instantiate(huan8[i]);
+                        Instantiate(huan8[i]);
                     }
                     for (int i = 0; i < xinxin8.Length; i++) {
-                        GameObject h = (GameObject)Instantiate(xinxin8[i]);
+                        Instantiate(xinxin8[i]);
                     }
                     break;
                 case 8:
                     for (int i = 0; i < huan9.Length; i++) {
                         allHuan[i] = huan9[i];
-                        GameObject h = (GameObject)Instantiate(huan9[i]);
+                        Instantiate(huan9[i]);
                     }
                     for (int i = 0; i < xinxin9.Length; i++) {
-                        GameObject h = (GameObject)Instantiate(xinxin9[i]);
+                        Instantiate(xinxin9[i]);
                     }
                     break;
                 case 9:
                     for (int i = 0; i < huan10.Length; i++) {
                         allHuan[i] = huan10[i];
-                        GameObject h =(GameObject) Instantiate(huan10[i]);
+                        Instantiate(huan10[i]);
                     }
                     for (int i = 0; i < xinxin10.Length; i++) {
-                        GameObject h = (GameObject)Instantiate(xinxin10[i]);
+                        Instantiate(xinxin10[i]);
                     }
                     break;
                 case 10:
                     for (int i = 0; i < huan11.Length; i++) {
                         allHuan[i] = huan11[i];
-                        GameObject h = (GameObject)Instantiate(huan11[i]);
+                        Instantiate(huan11[i]);
                     }
                     for (int i = 0; i < xinxin11.Length; i++) {
-                        GameObject h = (GameObject)Instantiate(xinxin11[i]);
+                        Instantiate(xinxin11[i]);
                     }
                     break;
                 case 11:
                     for (int i = 0; i < huan12.Length; i++) {
                         allHuan[i] = huan12[i];
-                        GameObject h = (GameObject)Instantiate(huan12[i]);
+                        Instantiate(huan12[i]);
                     }
                     for (int i = 0; i < xinxin12.Length; i++) {
-                        GameObject h = (GameObject)Instantiate(xinxin12[i]);
+                        Instantiate(xinxin12[i]);
                     }
                     break;
                 case 12:
                     for (int i = 0; i < huan13.Length; i++) {
                         allHuan[i] = huan13[i];
-                        GameObject h =(GameObject) Instantiate(huan13[i]);
+                        Instantiate(huan13[i]);
                     }
                     for (int i = 0; i < xinxin13.Length; i++) {
-                        GameObject h = (GameObject)Instantiate(xinxin13[i]);
+                        Instantiate(xinxin13[i]);
                     }
                     break;
                 case 13:
                     for (int i = 0; i < huan14.Length; i++) {
                         allHuan[i] = huan14[i];
-                        GameObject h = (GameObject)Instantiate(huan14[i]);
+                        Instantiate(huan14[i]);
                     }
                     for (int i = 0; i < xinxin14.Length; i++) {
-                        GameObject h = (GameObject)Instantiate(xinxin14[i]);
+                        Instantiate(xinxin14[i]);
                     }
                     break;
                 case 14:
                     for (int i = 0; i < huan15.Length; i++) {
                         allHuan[i] = huan15[i];
-                        GameObject h = (GameObject)Instantiate(huan15[i]);
+                        Instantiate(huan15[i]);
                     }
                     for (int i = 0; i < xinxin15.Length; i++) {
-                        GameObject h = (GameObject)Instantiate(xinxin15[i]);
+                        Instantiate(xinxin15[i]);
                     }
                     break;
                 case 15:
                     for (int i = 0; i < huan16.Length; i++) {
                         allHuan[i] = huan16[i];
-                        GameObject h = (GameObject)Instantiate(huan16[i]);
+                        Instantiate(huan16[i]);
                     }
                     for (int i = 0; i < xinxin16.Length; i++) {
-                        GameObject h = (GameObject)Instantiate(xinxin16[i]);
+                        Instantiate(xinxin16[i]);
                     }
                     break;
                 case 16:
                     for (int i = 0; i < huan17.Length; i++) {
                         allHuan[i] = huan17[i];
-                        GameObject h = (GameObject)Instantiate(huan17[i]);
+                        Instantiate(huan17[i]);
                     }
                     for (int i = 0; i < xinxin17.Length; i++) {
-                        GameObject h = (GameObject)Instantiate(xinxin17[i]);
+                        Instantiate(xinxin17[i]);
                     }
                     break;
                 case 17:
                     for (int i = 0; i < huan18.Length; i++) {
                         allHuan[i] = huan18[i];
-                        GameObject h = (GameObject)Instantiate(huan18[i]);
+                        Instantiate(huan18[i]);
                     }
                     for (int i = 0; i < xinxin18.Length; i++) {
-                        GameObject h = (GameObject)Instantiate(xinxin18[i]);
+                        Instantiate(xinxin18[i]);
                     }
                     break;
                 case 18:
                     for (int i = 0; i < huan19.Length; i++) {
                         allHuan[i] = huan19[i];
-                        GameObject h = (GameObject)Instantiate(huan19[i]);
+                        Instantiate(huan19[i]);
                     }
                     for (int i = 0; i < xinxin19.Length; i++) {
-                        GameObject h = (GameObject)Instantiate(xinxin19[i]);
+                        Instantiate(xinxin19[i]);
                     }
                     break;
                 case 19:
                     for (int i = 0; i < huan20.Length; i++) {
                         allHuan[i] = huan20[i];
-                        GameObject h = (GameObject)Instantiate(huan20[i]);
+                        Instantiate(huan20[i]);
                     }
                     for (int i = 0; i < xinxin20.Length; i++) {
-                        GameObject h = (GameObject)Instantiate(xinxin20[i]);
+                        Instantiate(xinxin20[i]);
                     }
                     break;
                 
@@ -435,7 +435,6 @@ public class canves : MonoBehaviour {
        
             if (nuber < allHuan.Length)
             {
-                Vector3 f = hero.transform.InverseTransformPoint(allHuan[nuber].transform.position);
                 if (hero.transform.position.y > allHuan[nuber].transform.position.y)
                 {
                     Leida.l_huan = allHuan[nuber];

@@ -9,7 +9,7 @@ public class hight1 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        if ((float)MyTool.hight > 60)
+        if (MyTool.hight > 60)
         {
             // Angle is hight/65 + 38 degrees. Example: 650 gives 48. The child is reset to zero
             // rotation to stay upright.

@@ -15,7 +15,7 @@ public class start : MonoBehaviour {
         num = 0 ;
     }
     void Update() {
-        transform.Translate(1 * Time.deltaTime / 8, 0, 0);
+        transform.Translate(Time.deltaTime / 8, 0, 0);
         if (Time.time > time && num < 1)
         {
 
