@@ -235,7 +235,7 @@ public class MyTool
 	/// <summary>
 	/// Resets per-run counters before a level starts and reloads the unlock count.
 	/// </summary>
-	public static void  initDate(){
+	public static void  initData(){
 
 
 		score = 0;

@@ -18,7 +18,7 @@ public class body : MonoBehaviour {
 	public GameObject huan ;
 	
 	private float maxspeed ;
-	private float huanime;
+	private float huantime;
 	
 	public float fSpeed = 10.0f;
 	
@@ -185,9 +185,9 @@ public class body : MonoBehaviour {
 
 
 		//huanshi
-		if (Input.GetKey(KeyCode.Q)&&Time.time>huanime){
+		if (Input.GetKey(KeyCode.Q)&&Time.time>huantime){
 			Instantiate(huan,hero.transform.position,hero.transform.rotation);//生成游戏对象
-			huanime =Time.time +1f;
+			huantime =Time.time +1f;
 		}	
 		//小心
 		if (Input.GetKey(KeyCode.E)&&Time.time>xintime){

@@ -93,7 +93,7 @@ public class canves : MonoBehaviour {
         // Static, so it would carry over from the previous level. Zero means no freeze is pending
         // in run().
         overTime = 0;
-        MyTool.initDate();
+        MyTool.initData();
         starCount4.Text = MyTool.score.ToString();
         starCount5.Text = MyTool.suncenum[MyTool.chooseLeave].ToString();
         starCount1.Text = MyTool.huannum.ToString();

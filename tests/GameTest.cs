@@ -11,7 +11,7 @@ using Xunit;
 public abstract class GameTest {
 	protected GameTest() {
 		Environment.SetEnvironmentVariable("GLIDER_PREFS", Path.Combine(Path.GetTempPath(), "glider-test-" + Guid.NewGuid() + ".txt"));
-		MyTool.initDate();
+		MyTool.initData();
 		Music.purge();
 		Host.Boot();
 	}
