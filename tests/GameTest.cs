@@ -47,7 +47,7 @@ public abstract class GameTest {
 
 	// Frame by frame until the level has ended; the glider's height then.
 	protected static float GlideToTheEnd() {
-		for (int i = 0; i < 3000 && MyTool.Game_star == -1; i++)
+		for (int i = 0; i < 3000 && MyTool.Game_star == MyTool.Game_star0; i++)
 			Step(1);
 		return GameObject.Find("glider").transform.position.y;
 	}
